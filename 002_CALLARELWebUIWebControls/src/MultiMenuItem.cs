@@ -10,6 +10,7 @@ namespace CALLAREL.Web.UI.WebControls {
 	using System.Web.SessionState;
 	using System.Xml;
 	using System.Xml.XPath;
+	using CALLAREL.Web.Controls;
 
 	/// <summary>
 	/// One menu entry. It can own a single submenu group, and it writes itself to XML and reads
