@@ -145,7 +145,7 @@ namespace CALLAREL.Web.Controls
                                                         { "CssClass",                   "C"},
                                                         { "CssClassOver",               "CO"},
                                                         { "CssClassSelected",           "CS"},
-                                                        { "CssClassSelected",           "CSO"},
+                                                        { "CssClassSelectedOver",       "CSO"},
                                                         { "CssClassDisabled",           "CD"},
                                                         { "Image",                      "I"},
                                                         { "ImageOver",                  "IO"},
@@ -163,10 +163,10 @@ namespace CALLAREL.Web.Controls
                                                         { "LeftIconWidth",              "LIW"},
                                                         { "LeftIconHeight",             "LIH"},
                                                         { "RightIcon",                  "RI"},
-                                                        { "RightIconOver",              "LIO"},
-                                                        { "RightIconSelected",          "LIS"},
-                                                        { "RightIconSelectedOver",      "LISO"},
-                                                        { "RightIconDisabled",          "LID"},
+                                                        { "RightIconOver",              "RIO"},
+                                                        { "RightIconSelected",          "RIS"},
+                                                        { "RightIconSelectedOver",      "RISO"},
+                                                        { "RightIconDisabled",          "RID"},
                                                         { "RightIconAltText",           "RIA"},
                                                         { "RightIconWidth",             "RIW"},
                                                         { "RightIconHeight",            "RIH"},
@@ -245,7 +245,7 @@ namespace CALLAREL.Web.Controls
                 { "CssClass",                   "C"},
                 { "CssClassOver",               "CO"},
                 { "CssClassSelected",           "CS"},
-                { "CssClassSelected",           "CSO"},
+                { "CssClassSelectedOver",       "CSO"},
                 { "CssClassDisabled",           "CD"},
                 { "Image",                      "I"},
                 { "ImageOver",                  "IO"},
@@ -263,10 +263,10 @@ namespace CALLAREL.Web.Controls
                 { "LeftIconWidth",              "LIW"},
                 { "LeftIconHeight",             "LIH"},
                 { "RightIcon",                  "RI"},
-                { "RightIconOver",              "LIO"},
-                { "RightIconSelected",          "LIS"},
-                { "RightIconSelectedOver",      "LISO"},
-                { "RightIconDisabled",          "LID"},
+                { "RightIconOver",              "RIO"},
+                { "RightIconSelected",          "RIS"},
+                { "RightIconSelectedOver",      "RISO"},
+                { "RightIconDisabled",          "RID"},
                 { "RightIconAltText",           "RIA"},
                 { "RightIconWidth",             "RIW"},
                 { "RightIconHeight",            "RIH"},
@@ -346,7 +346,7 @@ namespace CALLAREL.Web.Controls
                 { "CssClass",                   "C"},
                 { "CssClassOver",               "CO"},
                 { "CssClassSelected",           "CS"},
-                { "CssClassSelected",           "CSO"},
+                { "CssClassSelectedOver",       "CSO"},
                 { "CssClassDisabled",           "CD"},
                 { "Image",                      "I"},
                 { "ImageOver",                  "IO"},
@@ -364,10 +364,10 @@ namespace CALLAREL.Web.Controls
                 { "LeftIconWidth",              "LIW"},
                 { "LeftIconHeight",             "LIH"},
                 { "RightIcon",                  "RI"},
-                { "RightIconOver",              "LIO"},
-                { "RightIconSelected",          "LIS"},
-                { "RightIconSelectedOver",      "LISO"},
-                { "RightIconDisabled",          "LID"},
+                { "RightIconOver",              "RIO"},
+                { "RightIconSelected",          "RIS"},
+                { "RightIconSelectedOver",      "RISO"},
+                { "RightIconDisabled",          "RID"},
                 { "RightIconAltText",           "RIA"},
                 { "RightIconWidth",             "RIW"},
                 { "RightIconHeight",            "RIH"},
@@ -451,7 +451,7 @@ namespace CALLAREL.Web.Controls
                                                         { "CssClass",                   "C"},
                                                         { "CssClassOver",               "CO"},
                                                         { "CssClassSelected",           "CS"},
-                                                        { "CssClassSelected",           "CSO"},
+                                                        { "CssClassSelectedOver",       "CSO"},
                                                         { "CssClassDisabled",           "CD"},
                                                         { "Image",                      "I"},
                                                         { "ImageOver",                  "IO"},
@@ -469,10 +469,10 @@ namespace CALLAREL.Web.Controls
                                                         { "LeftIconWidth",              "LIW"},
                                                         { "LeftIconHeight",             "LIH"},
                                                         { "RightIcon",                  "RI"},
-                                                        { "RightIconOver",              "LIO"},
-                                                        { "RightIconSelected",          "LIS"},
-                                                        { "RightIconSelectedOver",      "LISO"},
-                                                        { "RightIconDisabled",          "LID"},
+                                                        { "RightIconOver",              "RIO"},
+                                                        { "RightIconSelected",          "RIS"},
+                                                        { "RightIconSelectedOver",      "RISO"},
+                                                        { "RightIconDisabled",          "RID"},
                                                         { "RightIconAltText",           "RIA"},
                                                         { "RightIconWidth",             "RIW"},
                                                         { "RightIconHeight",            "RIH"},
@@ -556,7 +556,7 @@ namespace CALLAREL.Web.Controls
                 { "CssClass",                   "C"},
                 { "CssClassOver",               "CO"},
                 { "CssClassSelected",           "CS"},
-                { "CssClassSelected",           "CSO"},
+                { "CssClassSelectedOver",       "CSO"},
                 { "CssClassDisabled",           "CD"},
                 { "Image",                      "I"},
                 { "ImageOver",                  "IO"},
@@ -574,10 +574,10 @@ namespace CALLAREL.Web.Controls
                 { "LeftIconWidth",              "LIW"},
                 { "LeftIconHeight",             "LIH"},
                 { "RightIcon",                  "RI"},
-                { "RightIconOver",              "LIO"},
-                { "RightIconSelected",          "LIS"},
-                { "RightIconSelectedOver",      "LISO"},
-                { "RightIconDisabled",          "LID"},
+                { "RightIconOver",              "RIO"},
+                { "RightIconSelected",          "RIS"},
+                { "RightIconSelectedOver",      "RISO"},
+                { "RightIconDisabled",          "RID"},
                 { "RightIconAltText",           "RIA"},
                 { "RightIconWidth",             "RIW"},
                 { "RightIconHeight",            "RIH"},
@@ -1425,8 +1425,7 @@ namespace CALLAREL.Web.Controls
 
             // In full mode the table is searched by its short-name column, and the full name of
             // the first matching row is returned. For example, "T" gives "Text" and "MI" gives
-            // "MultiMenu". Because the scan stops at the first match, row order decides the result
-            // wherever a short name appears more than once.
+            // "MultiMenu". The scan stops at the first match, so short names must stay unique.
             for(int i=0;i<serializationMap.GetLength(0);i++)
             {
                 if (serializationMap[i,1].Equals(shortName))
@@ -1477,6 +1476,7 @@ namespace CALLAREL.Web.Controls
             if (CssClassOver.Length     > 0)              writer.WriteAttributeString(getNodeText("CO",compress),   CssClassOver);
             if (CssClassSelected.Length > 0)              writer.WriteAttributeString(getNodeText("CS",compress),   CssClassSelected);
             if (CssClassSelectedOver.Length > 0)          writer.WriteAttributeString(getNodeText("CSO",compress),  CssClassSelectedOver);
+            if (CssClassDisabled.Length > 0)              writer.WriteAttributeString(getNodeText("CD",compress),   CssClassDisabled);
             if (Image.Length            > 0)              writer.WriteAttributeString(getNodeText("I",compress),    Image);
             if (ImageWidth              > -1)             writer.WriteAttributeString(getNodeText("IW",compress),   ImageWidth.ToString());
             if (ImageHeight             > -1)             writer.WriteAttributeString(getNodeText("IH",compress),   ImageHeight.ToString());
@@ -1549,7 +1549,7 @@ namespace CALLAREL.Web.Controls
                 // short mode the attribute must be named exactly "W", and in full mode exactly
                 // "Width". An attribute that matches no branch is skipped without error. Every
                 // test calls getNodeText again, which scans the name table each time. So an
-                // attribute matched late in this chain of 33 tests, such as "CC" in full-name
+                // attribute matched late in this chain of 42 tests, such as "CC" in full-name
                 // mode, causes many table scans.
                 if (navigator.Name.Equals(getNodeText("TG",isCompressed))) menuItem.Tag                          = navigator.Value;
                 else if (navigator.Name.Equals(getNodeText("W",isCompressed))) menuItem.Width                    = Int32.Parse(navigator.Value);
@@ -1565,14 +1565,23 @@ namespace CALLAREL.Web.Controls
                 else if (navigator.Name.Equals(getNodeText("CO",isCompressed))) menuItem.CssClassOver            = navigator.Value;
                 else if (navigator.Name.Equals(getNodeText("CS",isCompressed))) menuItem.CssClassSelected        = navigator.Value;
                 else if (navigator.Name.Equals(getNodeText("CSO",isCompressed))) menuItem.CssClassSelectedOver    = navigator.Value;
+                else if (navigator.Name.Equals(getNodeText("CD",isCompressed))) menuItem.CssClassDisabled        = navigator.Value;
                 else if (navigator.Name.Equals(getNodeText("I",isCompressed))) menuItem.Image                    = navigator.Value;
                 else if (navigator.Name.Equals(getNodeText("IA",isCompressed))) menuItem.ImageAltText            = navigator.Value;
                 else if (navigator.Name.Equals(getNodeText("IO",isCompressed))) menuItem.ImageOver               = navigator.Value;
                 else if (navigator.Name.Equals(getNodeText("IS",isCompressed))) menuItem.ImageSelected           = navigator.Value;
                 else if (navigator.Name.Equals(getNodeText("ISO",isCompressed))) menuItem.ImageSelectedOver      = navigator.Value;
                 else if (navigator.Name.Equals(getNodeText("LI",isCompressed))) menuItem.LeftIcon                = navigator.Value;
+                else if (navigator.Name.Equals(getNodeText("LIO",isCompressed))) menuItem.LeftIconOver           = navigator.Value;
+                else if (navigator.Name.Equals(getNodeText("LIS",isCompressed))) menuItem.LeftIconSelected       = navigator.Value;
+                else if (navigator.Name.Equals(getNodeText("LISO",isCompressed))) menuItem.LeftIconSelectedOver  = navigator.Value;
+                else if (navigator.Name.Equals(getNodeText("LID",isCompressed))) menuItem.LeftIconDisabled       = navigator.Value;
                 else if (navigator.Name.Equals(getNodeText("LIA",isCompressed))) menuItem.LeftIconAltText        = navigator.Value;
                 else if (navigator.Name.Equals(getNodeText("RI",isCompressed))) menuItem.RightIcon               = navigator.Value;
+                else if (navigator.Name.Equals(getNodeText("RIO",isCompressed))) menuItem.RightIconOver          = navigator.Value;
+                else if (navigator.Name.Equals(getNodeText("RIS",isCompressed))) menuItem.RightIconSelected      = navigator.Value;
+                else if (navigator.Name.Equals(getNodeText("RISO",isCompressed))) menuItem.RightIconSelectedOver = navigator.Value;
+                else if (navigator.Name.Equals(getNodeText("RID",isCompressed))) menuItem.RightIconDisabled      = navigator.Value;
                 else if (navigator.Name.Equals(getNodeText("RIA",isCompressed))) menuItem.RightIconAltText       = navigator.Value;
                 else if (navigator.Name.Equals(getNodeText("IH",isCompressed))) menuItem.ImageHeight             = Int32.Parse(navigator.Value);
                 else if (navigator.Name.Equals(getNodeText("IW",isCompressed))) menuItem.ImageWidth              = Int32.Parse(navigator.Value);

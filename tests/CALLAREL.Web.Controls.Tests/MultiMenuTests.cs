@@ -29,6 +29,17 @@ public class MultiMenuTests
         MultiMenuItem hidden = new MultiMenuItem("Hidden");
         hidden.Visible = false;
         sub.Items.Add(hidden);
+        // Every string property holds a value of its own, every size a number of its own.
+        MultiMenuItem full = new MultiMenuItem();
+        int size = 0;
+        foreach (PropertyInfo property in typeof(MultiMenuItem).GetProperties())
+        {
+            if (property.CanWrite && property.PropertyType == typeof(string))
+                property.SetValue(full, property.Name, null);
+            else if (property.CanWrite && property.PropertyType == typeof(int))
+                property.SetValue(full, size++, null);
+        }
+        sub.Items.Add(full);
 
         string path = Path.GetTempFileName();
         try
