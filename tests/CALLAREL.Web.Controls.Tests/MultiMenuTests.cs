@@ -12,6 +12,7 @@ public class MultiMenuTests
     public void SavedMenuReadsBackTheSame(bool compress)
     {
         MultiMenu menu = new MultiMenu();
+        menu.MenuGroup.Width = 200;
         MultiMenuItem home = new MultiMenuItem("Home", "default.aspx");
         home.Tag = "h";
         home.ToolTip = "Start page";
@@ -22,7 +23,7 @@ public class MultiMenuTests
         menu.MenuGroup.Items.Add(home);
         MultiMenuItem file = new MultiMenuItem("File");
         menu.MenuGroup.Items.Add(file);
-        MultiMenuGroup sub = file.CreateMenuGroup(ExpandDirectionType.Right, 150);
+        MultiMenuGroup sub = file.CreateMenuGroup(ExpandDirectionType.Right, 150, 4, 2);
         MultiMenuItem open = new MultiMenuItem("Open", "open.aspx");
         open.Enabled = false;
         sub.Items.Add(open);
@@ -48,16 +49,16 @@ public class MultiMenuTests
             string xml = File.ReadAllText(path);
             if (compress)
             {
-                Assert.Contains("<MG>", xml);
+                Assert.Contains("<MG W=\"200\">", xml);
                 Assert.Contains("<MI TG=\"h\" T=\"Home\" TT=\"Start page\" U=\"default.aspx\" A=\"H\" AM=\"Shift\" P=\"False\" S=\"True\"", xml);
-                Assert.Contains("<MG ED=\"Right\" W=\"150\">", xml);
+                Assert.Contains("<MG ED=\"Right\" W=\"150\" HO=\"4\" VO=\"2\">", xml);
                 Assert.DoesNotContain("MultiMenu", xml);
             }
             else
             {
-                Assert.Contains("<MultiMenuGroup>", xml);
+                Assert.Contains("<MultiMenuGroup Width=\"200\">", xml);
                 Assert.Contains("<MultiMenu Tag=\"h\" Text=\"Home\" ToolTip=\"Start page\" Url=\"default.aspx\" AccessKey=\"H\" AccessKeyModifier=\"Shift\" PostBack=\"False\" Selected=\"True\"", xml);
-                Assert.Contains("<MultiMenuGroup ExpandDirection=\"Right\" Width=\"150\">", xml);
+                Assert.Contains("<MultiMenuGroup ExpandDirection=\"Right\" Width=\"150\" HorizontalOffset=\"4\" VerticalOffset=\"2\">", xml);
             }
 
             MultiMenu read = new MultiMenu();
