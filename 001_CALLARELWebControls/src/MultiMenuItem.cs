@@ -1459,9 +1459,9 @@ namespace CALLAREL.Web.Controls
             // below it, is left out.
             if (Width                   > -1)             writer.WriteAttributeString(getNodeText("W",compress),    Width.ToString());
             if (Height                  > -1)             writer.WriteAttributeString(getNodeText("H",compress),    Height.ToString());
-            if (Text.Length             > 0)              writer.WriteAttributeString(getNodeText("T",compress),    Text.Replace("\"","&quot;"));
-            if (ToolTip.Length          > 0)              writer.WriteAttributeString(getNodeText("TT",compress),   ToolTip.Replace("\"","&quot;"));
-            if (Url.Length              > 0)              writer.WriteAttributeString(getNodeText("U",compress),    Url.Replace("&", "&amp;"));
+            if (Text.Length             > 0)              writer.WriteAttributeString(getNodeText("T",compress),    Text);
+            if (ToolTip.Length          > 0)              writer.WriteAttributeString(getNodeText("TT",compress),   ToolTip);
+            if (Url.Length              > 0)              writer.WriteAttributeString(getNodeText("U",compress),    Url);
             // The enum member name is written, not its number. setProperty reads it back with a
             // case-insensitive Enum.Parse, so the name must still exist in AccessKeyType when the
             // XML is read.

@@ -24,7 +24,7 @@ namespace CALLAREL.Web.Controls
         {
             // The cast holds because the type check admits only exact MultiMenuItem values.
             get { return (MultiMenuItem)List[index]; }
-            set { List[index] = value; }
+            set { value.ParentMenuGroup = parentMenuGroup; List[index] = value; }
         }
         ///<summary>
         /// Adds a <see cref="MultiMenuItem"/> to this collection
@@ -33,8 +33,8 @@ namespace CALLAREL.Web.Controls
         ///<returns>Index at which the item was added</returns>
         public int Add(MultiMenuItem value)
         {
-            // Only Add ties the item to the parent group; Insert and the indexer store the item as
-            // given. The parent is assigned before the list check runs.
+            // Add, Insert and the indexer tie the item to the parent group. The parent is assigned
+            // before the list check runs.
             value.ParentMenuGroup = parentMenuGroup;
             return (List.Add(value));
         }
@@ -54,6 +54,7 @@ namespace CALLAREL.Web.Controls
         /// <param name="value">The <see cref="MultiMenuItem"/> to add</param>
         public void Insert(int index, MultiMenuItem value)
         {
+            value.ParentMenuGroup = parentMenuGroup;
             List.Insert(index, value);
         }
         /// <summary>

@@ -24,7 +24,8 @@ public class MultiMenuTests
         MultiMenuItem file = new MultiMenuItem("File");
         menu.MenuGroup.Items.Add(file);
         MultiMenuGroup sub = file.CreateMenuGroup(ExpandDirectionType.Right, 150, 4, 2);
-        MultiMenuItem open = new MultiMenuItem("Open", "open.aspx");
+        MultiMenuItem open = new MultiMenuItem("Open \"a\" file", "open.aspx?a=1&b=2");
+        open.ToolTip = "Opens \"a\"";
         open.Enabled = false;
         sub.Items.Add(open);
         MultiMenuItem hidden = new MultiMenuItem("Hidden");
