@@ -436,13 +436,13 @@ namespace CALLAREL.Web.UI.WebControls {
 				writer.WriteAttributeString(getNodeText("H", compress), Height.ToString());
 
 			if (Text.Length > 0) 
-				writer.WriteAttributeString(getNodeText("T", compress), Text.Replace("\"", "&quot;"));
+				writer.WriteAttributeString(getNodeText("T", compress), Text);
 
 			if (ToolTip.Length > 0) 
-				writer.WriteAttributeString(getNodeText("TT", compress), ToolTip.Replace("\"", "&quot;"));
+				writer.WriteAttributeString(getNodeText("TT", compress), ToolTip);
 
 			if (Url.Length > 0)
-				writer.WriteAttributeString(getNodeText("U", compress), Url.Replace("&", "&amp;"));
+				writer.WriteAttributeString(getNodeText("U", compress), Url);
 
 			// The value is written by enum name and read back with a case-insensitive Enum.Parse.
 			if (!AccessKey.Equals(AccessKeyType.None))
@@ -467,6 +467,9 @@ namespace CALLAREL.Web.UI.WebControls {
 
 			if (CssClassSelectedOver.Length > 0) 
 				writer.WriteAttributeString(getNodeText("CSO", compress), CssClassSelectedOver);
+
+			if (CssClassDisabled.Length > 0) 
+				writer.WriteAttributeString(getNodeText("CD", compress), CssClassDisabled);
 	
 			if (Image.Length > 0) 
 				writer.WriteAttributeString(getNodeText("I", compress), Image);
@@ -610,6 +613,8 @@ namespace CALLAREL.Web.UI.WebControls {
 					menuItem.CssClassSelected = navigator.Value;
 				} else if ( navigator.Name.Equals(getNodeText("CSO", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
 					menuItem.CssClassSelectedOver = navigator.Value;
+				} else if ( navigator.Name.Equals(getNodeText("CD", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
+					menuItem.CssClassDisabled = navigator.Value;
 				} else if (navigator.Name.Equals(getNodeText("I", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
 					menuItem.Image = navigator.Value;
 				} else if (navigator.Name.Equals(getNodeText("IA", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
@@ -622,10 +627,26 @@ namespace CALLAREL.Web.UI.WebControls {
 					menuItem.ImageSelectedOver = navigator.Value;
 				} else if (navigator.Name.Equals(getNodeText("LI", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
 					menuItem.LeftIcon = navigator.Value;
+				} else if (navigator.Name.Equals(getNodeText("LIO", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
+					menuItem.LeftIconOver = navigator.Value;
+				} else if (navigator.Name.Equals(getNodeText("LIS", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
+					menuItem.LeftIconSelected = navigator.Value;
+				} else if (navigator.Name.Equals(getNodeText("LISO", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
+					menuItem.LeftIconSelectedOver = navigator.Value;
+				} else if (navigator.Name.Equals(getNodeText("LID", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
+					menuItem.LeftIconDisabled = navigator.Value;
 				} else if (navigator.Name.Equals(getNodeText("LIA", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
 					menuItem.LeftIconAltText = navigator.Value;
 				} else if (navigator.Name.Equals(getNodeText("RI", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
 					menuItem.RightIcon = navigator.Value;
+				} else if (navigator.Name.Equals(getNodeText("RIO", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
+					menuItem.RightIconOver = navigator.Value;
+				} else if (navigator.Name.Equals(getNodeText("RIS", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
+					menuItem.RightIconSelected = navigator.Value;
+				} else if (navigator.Name.Equals(getNodeText("RISO", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
+					menuItem.RightIconSelectedOver = navigator.Value;
+				} else if (navigator.Name.Equals(getNodeText("RID", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
+					menuItem.RightIconDisabled = navigator.Value;
 				} else if (navigator.Name.Equals(getNodeText("RIA", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {
 					menuItem.RightIconAltText = navigator.Value;
 				} else if (navigator.Name.Equals(getNodeText("IH", isCompressed), StringComparison.InvariantCultureIgnoreCase)) {

@@ -1,8 +1,11 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Xml;
+using System.Xml.XPath;
 using CALLAREL.Web.Controls;
 using Xunit;
+using UIMultiMenuItem = CALLAREL.Web.UI.WebControls.MultiMenuItem;
 
 public class MultiMenuTests
 {
@@ -70,6 +73,34 @@ public class MultiMenuTests
         {
             File.Delete(path);
         }
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void SavedWebControlsItemReadsBackTheSame(bool compress)
+    {
+        UIMultiMenuItem item = new UIMultiMenuItem("Open \"a\" file", "open.aspx?a=1&b=2");
+        int size = 0;
+        foreach (PropertyInfo property in typeof(UIMultiMenuItem).GetProperties())
+        {
+            if (property.CanWrite && property.PropertyType == typeof(string) && property.Name != "Text" && property.Name != "Url")
+                property.SetValue(item, property.Name + " \"&", null);
+            else if (property.CanWrite && property.PropertyType == typeof(int))
+                property.SetValue(item, size++, null);
+        }
+        StringWriter text = new StringWriter();
+        XmlTextWriter writer = new XmlTextWriter(text);
+        item.Serialize(writer, compress);
+        writer.WriteEndElement();
+        writer.Flush();
+
+        XPathNavigator navigator = new XPathDocument(new StringReader(text.ToString())).CreateNavigator();
+        navigator.MoveToFirstChild();
+        UIMultiMenuItem read = new UIMultiMenuItem();
+        read.DeserializeMenuItem(read, navigator, compress);
+        foreach (PropertyInfo property in typeof(UIMultiMenuItem).GetProperties())
+            Assert.Equal(property.GetValue(item, null), property.GetValue(read, null));
     }
 
     [Fact]
