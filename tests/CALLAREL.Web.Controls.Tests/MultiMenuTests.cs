@@ -80,11 +80,11 @@ public class MultiMenuTests
     [InlineData(true)]
     public void SavedWebControlsItemReadsBackTheSame(bool compress)
     {
-        UIMultiMenuItem item = new UIMultiMenuItem("Open \"a\" file", "open.aspx?a=1&b=2");
+        UIMultiMenuItem item = new UIMultiMenuItem();
         int size = 0;
         foreach (PropertyInfo property in typeof(UIMultiMenuItem).GetProperties())
         {
-            if (property.CanWrite && property.PropertyType == typeof(string) && property.Name != "Text" && property.Name != "Url")
+            if (property.CanWrite && property.PropertyType == typeof(string))
                 property.SetValue(item, property.Name + " \"&", null);
             else if (property.CanWrite && property.PropertyType == typeof(int))
                 property.SetValue(item, size++, null);
