@@ -27,23 +27,14 @@ public class MultiMenuTests
         MultiMenuItem file = new MultiMenuItem("File");
         menu.MenuGroup.Items.Add(file);
         MultiMenuGroup sub = file.CreateMenuGroup(ExpandDirectionType.Right, 150, 4, 2);
-        MultiMenuItem open = new MultiMenuItem("Open \"a\" file", "open.aspx?a=1&b=2");
-        open.ToolTip = "Opens \"a\"";
+        MultiMenuItem open = new MultiMenuItem("Open", "open.aspx");
         open.Enabled = false;
         sub.Items.Add(open);
         MultiMenuItem hidden = new MultiMenuItem("Hidden");
         hidden.Visible = false;
         sub.Items.Add(hidden);
-        // Every string property holds a value of its own, every size a number of its own.
         MultiMenuItem full = new MultiMenuItem();
-        int size = 0;
-        foreach (PropertyInfo property in typeof(MultiMenuItem).GetProperties())
-        {
-            if (property.CanWrite && property.PropertyType == typeof(string))
-                property.SetValue(full, property.Name, null);
-            else if (property.CanWrite && property.PropertyType == typeof(int))
-                property.SetValue(full, size++, null);
-        }
+        SetEveryProperty(full);
         sub.Items.Add(full);
 
         string path = Path.GetTempFileName();
@@ -81,14 +72,7 @@ public class MultiMenuTests
     public void SavedWebControlsItemReadsBackTheSame(bool compress)
     {
         UIMultiMenuItem item = new UIMultiMenuItem();
-        int size = 0;
-        foreach (PropertyInfo property in typeof(UIMultiMenuItem).GetProperties())
-        {
-            if (property.CanWrite && property.PropertyType == typeof(string))
-                property.SetValue(item, property.Name + " \"&", null);
-            else if (property.CanWrite && property.PropertyType == typeof(int))
-                property.SetValue(item, size++, null);
-        }
+        SetEveryProperty(item);
         StringWriter text = new StringWriter();
         XmlTextWriter writer = new XmlTextWriter(text);
         item.Serialize(writer, compress);
@@ -116,6 +100,20 @@ public class MultiMenuTests
 
         ApplicationException error = Assert.Throws<ApplicationException>(() => ReadText("<MG><MI T=\"a\" W=\"abc\" /></MG>"));
         Assert.Equal("Unable to set W to \"abc\" due to type mismatch.", error.Message);
+    }
+
+    // Every string property holds its own name with a quote and an ampersand, every size a number
+    // of its own.
+    static void SetEveryProperty(object item)
+    {
+        int size = 0;
+        foreach (PropertyInfo property in item.GetType().GetProperties())
+        {
+            if (property.CanWrite && property.PropertyType == typeof(string))
+                property.SetValue(item, property.Name + " \"&", null);
+            else if (property.CanWrite && property.PropertyType == typeof(int))
+                property.SetValue(item, size++, null);
+        }
     }
 
     static MultiMenu ReadText(string xml)
