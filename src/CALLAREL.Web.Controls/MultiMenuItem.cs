@@ -1366,7 +1366,6 @@ namespace CALLAREL.Web.Controls
         /// </summary>
         public MultiMenuGroup CreateMenuGroup(ExpandDirectionType expandDirection)
         {
-            SubMenuGroup             = new MultiMenuGroup();
             SubMenuGroup             = new MultiMenuGroup(expandDirection);
             SubMenuGroup.ParentMenuItem = this;
             return SubMenuGroup;
@@ -1379,7 +1378,6 @@ namespace CALLAREL.Web.Controls
         public MultiMenuGroup CreateMenuGroup(ExpandDirectionType expandDirection
                                             , int width)
         {
-            SubMenuGroup             = new MultiMenuGroup();
             SubMenuGroup             = new MultiMenuGroup(expandDirection, width);
             SubMenuGroup.ParentMenuItem = this;
             return SubMenuGroup;
@@ -1394,7 +1392,6 @@ namespace CALLAREL.Web.Controls
                                             , int horizontalOffset
                                             , int verticalOffset)
         {
-            SubMenuGroup             = new MultiMenuGroup();
             SubMenuGroup             = new MultiMenuGroup(expandDirection, width, horizontalOffset, verticalOffset);
             SubMenuGroup.ParentMenuItem = this;
             return SubMenuGroup;

@@ -361,7 +361,6 @@ namespace CALLAREL.Web.UI.WebControls {
 
 		// Keeps client code from having to create MI mi = new MultiMenuItem("...") and then mi.CreateMenuGroup(...)
 		public MultiMenuGroup CreateMenuGroup(ExpandDirectionType expandDirection) {
-			SubMenuGroup = new MultiMenuGroup();
 			SubMenuGroup = new MultiMenuGroup(expandDirection);
 
 			// give parent a handle on the child menu group
@@ -372,7 +371,6 @@ namespace CALLAREL.Web.UI.WebControls {
 
 		// Keeps client code from having to create MI mi = new MultiMenuItem("...") and then mi.CreateMenuGroup(...)
 		public MultiMenuGroup CreateMenuGroup(ExpandDirectionType expandDirection, int width) {
-			SubMenuGroup = new MultiMenuGroup();
 			SubMenuGroup = new MultiMenuGroup(expandDirection, width);
 
 			// give parent a handle on the child menu group
@@ -383,7 +381,6 @@ namespace CALLAREL.Web.UI.WebControls {
 
 		// Keeps client code from having to create MI mi = new MultiMenuItem("...") and then mi.CreateMenuGroup(...)
 		public MultiMenuGroup CreateMenuGroup(ExpandDirectionType expandDirection, int width, int horizontalOffset, int verticalOffset) {
-			SubMenuGroup = new MultiMenuGroup();
 			SubMenuGroup = new MultiMenuGroup(expandDirection, width, horizontalOffset, verticalOffset);
 
 			// give parent a handle on the child menu group
